@@ -26,7 +26,7 @@ namespace EmailExtractor
             XmlSerializer serializer = new XmlSerializer(typeof(Data));
             try
             {
-                StreamReader rdr = new StreamReader(FName);
+                using StreamReader rdr = new StreamReader(FName);
                 // A document that contains a DTD makes the reader throw, so Load then returns an
                 // empty list; no external resources are resolved.
                 XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
@@ -50,7 +50,7 @@ namespace EmailExtractor
             XmlSerializer serializer = new XmlSerializer(typeof(Data));
             try
             {
-                StreamWriter wtr = new StreamWriter(FName);
+                using StreamWriter wtr = new StreamWriter(FName);
                 serializer.Serialize(wtr, this);
                 wtr.Close();
 
